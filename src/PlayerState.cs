@@ -229,7 +229,7 @@ public class PlayerState : MonoBehaviour {
 		
 		}
 
-		if(isGameFinished()) {
+		if(!finishedGame && isGameFinished()) {
 			finishedGame= true;
 			gc.finishGame(gameObject.name);
 		}
