@@ -33,6 +33,7 @@ public static class Program {
 	public static bool execute(string line) {
 		string[] words= line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		string command= string.Join(" ", words);
+		GameObject tapped= words.Length == 3 && words[0] == "pawn" ? pawn(words[1], words[2]) : null;
 		float seconds= 1;
 		if(command == "start") {
 			GameObject menu= GameObject.Find("Menu");
@@ -43,8 +44,8 @@ public static class Program {
 		else if(command == "roll") {
 			Engine.tap(GameObject.Find("Dice"));
 		}
-		else if(words.Length == 3 && words[0] == "pawn" && pawn(words[1], words[2]) != null) {
-			Engine.tap(pawn(words[1], words[2]));
+		else if(tapped) {
+			Engine.tap(tapped);
 		}
 		else if(command == "restart") {
 			GameObject.Find("RestartButton").GetComponent<resetScene>().click();

@@ -83,10 +83,7 @@ public class JobTests {
 			Scene.player(colour).finishedGame= true;
 			Scene.gc.finishGame(colour + "Control");
 		}
-		int[] points= { 100, 101, 102, 39 };
-		for(int i= 0; i < 4; i++) {
-			Scene.player("Yellow").pawnsControl[i].position= points[i];
-		}
+		Scene.place("Yellow", 100, 101, 102, 39);
 		Scene.gc.setRoll(4);
 		Program.execute("pawn yellow 4");
 		Assert.EndsWith("\norder: Red Blue Green Yellow", Program.view());

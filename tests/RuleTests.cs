@@ -10,10 +10,7 @@ public class MoveRules {
 
 	//puts the colour's first pawns on the points given, moves the pawn on from with the roll and gives the pawns' points
 	static int[] move(string colour, int roll, int from, params int[] points) {
-		PlayerState ps= Scene.player(colour);
-		for(int i= 0; i < points.Length; i++) {
-			ps.pawnsControl[i].position= points[i];
-		}
+		PlayerState ps= Scene.place(colour, points);
 		ps.isMyMove= ps.wasRolled= true;
 		Scene.gc.rollResult= roll;
 		ps.movePawn(from);
@@ -105,10 +102,7 @@ public class TurnRules {
 	[Fact]
 	public void finishingOrderTakesEachPlayerOnceByPlace() {
 		Scene.gc.finishGame("RedControl");
-		int[] points= { 100, 101, 102, 39 };
-		for(int i= 0; i < 4; i++) {
-			Scene.player("Yellow").pawnsControl[i].position= points[i];
-		}
+		Scene.place("Yellow", 100, 101, 102, 39);
 		Scene.gc.setRoll(4);
 		Program.execute("pawn yellow 4");
 		Program.execute("pawn yellow 1");

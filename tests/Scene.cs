@@ -26,6 +26,15 @@ static class Scene {
 		return find<PlayerState>(colour + "Control");
 	}
 
+	//puts the colour's first pawns on the points given
+	public static PlayerState place(string colour, params int[] points) {
+		PlayerState ps= player(colour);
+		for(int i= 0; i < points.Length; i++) {
+			ps.pawnsControl[i].position= points[i];
+		}
+		return ps;
+	}
+
 	public static float pawnPoint(string colour, int pawn) {
 		return GameObject.Find(colour + "Control").transform.Find("Pawn" + pawn).position.x;
 	}
