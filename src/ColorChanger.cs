@@ -18,7 +18,7 @@ public class ColorChanger : MonoBehaviour {
 	void Update () {
         foreach (PlayerState p in gc.players)
         {
-            if (p.isMyMove)
+            if (p != null && p.isMyMove)
             {
                 img.color = p.playerColor;
             }

@@ -149,9 +149,8 @@ public class GameControl : MonoBehaviour {
     {
         for (int i = 0; i < 4; i++)
         {
-            // Every active slot is passed to setComputerAi, so all four slots must be filled when
-            // this runs.
-            if (playersGO[i].activeSelf)
+            // Every filled, active slot is passed to setComputerAi; empty slots are skipped.
+            if (players[i] != null && playersGO[i].activeSelf)
             {
                 players[i].setComputerAi();
             }
@@ -283,7 +282,7 @@ public class GameControl : MonoBehaviour {
         {
             // Counts only active, non-computer players who haven't finished; when none are left
             // Update switches to the fast timings.
-            if (playersGO[i].activeSelf && !(players[i].isComputerAi)
+            if (players[i] != null && playersGO[i].activeSelf && !(players[i].isComputerAi)
                 && !players[i].finishedGame)
             {
                 return true;
@@ -321,7 +320,7 @@ public class GameControl : MonoBehaviour {
         bool isGameOver = true;
         for(int i = 0; i < 4; i++)
         {
-            if(!players[i].finishedGame && playersGO[i].activeSelf)
+            if(players[i] != null && !players[i].finishedGame && playersGO[i].activeSelf)
             {
                 isGameOver = false;
             }
@@ -337,7 +336,7 @@ public class GameControl : MonoBehaviour {
             // Skips an inactive or finished slot by recursing; from slot 2 with slot 3 finished
             // the turn lands on slot 0, and recursion stops because the check above found an
             // active, unfinished slot.
-            if (!playersGO[playerTurnId].activeSelf || players[playerTurnId].finishedGame)
+            if (players[playerTurnId] == null || !playersGO[playerTurnId].activeSelf || players[playerTurnId].finishedGame)
             {
                 setNextPlayer();
             }

@@ -79,6 +79,21 @@ public class TurnRules {
 		Assert.True(Scene.player("Yellow").isMyMove);
 	}
 
+	//with green's object switched off GameControl finds three players and its last slot stays empty
+	[Fact]
+	public void anEmptySlotIsSkippedToTheEnd() {
+		Engine.registerLevel("Game", () => { GameScene.build(new[] { "yellow", "red", "blue" }); GameObject.Find("GreenControl").SetActive(false); });
+		Program.execute("restart");
+		GameControl gc= Scene.find<GameControl>("GameControl");
+		Program.execute("start");
+		for(int i= 0; i < 60 && !gc.isGameOver; i++) {
+			Program.execute("wait 10");
+		}
+		Assert.True(gc.endGamePanel.activeSelf);
+		Assert.Equal("", gc.finishedOrder[3]);
+		Assert.Equal(new[] { "BlueControl", "RedControl", "YellowControl" }, gc.finishedOrder.Take(3).OrderBy(n => n));
+	}
+
 	[Fact]
 	public void speedsUpOnceNoHumanIsLeft() {
 		Scene.start("red", "blue", "green");
