@@ -34,9 +34,8 @@ public class DiceControl : MonoBehaviour {
         imgs = new Sprite[6];
         for(int i =0;i<6; i++)
         {
-            int tmp = i + 1;
             // Face n is stored at index n - 1, which every imgs[result - 1] lookup relies on.
-            imgs[i] = Resources.Load<Sprite>("PNG/Dice/dieWhite" + tmp);
+            imgs[i] = Resources.Load<Sprite>("PNG/Dice/dieWhite" + (i + 1));
         }
     }
 	

@@ -98,28 +98,28 @@ public class GameControl : MonoBehaviour {
         GameObject tmp = GameObject.Find("YellowControl");
         if (tmp)
         {
-            players[playerCount] = (tmp.GetComponent<PlayerState>() as PlayerState);
+            players[playerCount] = tmp.GetComponent<PlayerState>();
             playersGO[playerCount] = tmp;
             playerCount++;
         }
         tmp = GameObject.Find("RedControl");
         if (tmp)
         {
-            players[playerCount] = (tmp.GetComponent<PlayerState>() as PlayerState);
+            players[playerCount] = tmp.GetComponent<PlayerState>();
             playersGO[playerCount] = tmp;
             playerCount++;
         }
         tmp = GameObject.Find("BlueControl");
         if (tmp)
         {
-            players[playerCount] = (tmp.GetComponent<PlayerState>() as PlayerState);
+            players[playerCount] = tmp.GetComponent<PlayerState>();
             playersGO[playerCount] = tmp;
             playerCount++;
         }
         tmp = GameObject.Find("GreenControl");
         if (tmp)
         {
-            players[playerCount] = (tmp.GetComponent<PlayerState>() as PlayerState);
+            players[playerCount] = tmp.GetComponent<PlayerState>();
             playersGO[playerCount] = tmp;
             playerCount++;
         }

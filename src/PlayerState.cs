@@ -28,7 +28,7 @@ public class PlayerState : MonoBehaviour {
 
 		//seting the pawn positions
 		for(int i=0; i<pawns.Length; i++) {
-			pawns[i]= transform.Find("Pawn"+(i+1)).transform.gameObject;
+			pawns[i]= transform.Find("Pawn"+(i+1)).gameObject;
 			setPawnPosition (i, startingPoints[i]);
 			pawnsControl[i]= pawns[i].GetComponent<PawnControl>();
 			pawnsControl[i].startPosition= startingPoints[i];
